@@ -1,0 +1,4 @@
+class Cache
+{
+    internal static System.Collections.Hashtable Entries = null;
+}
