@@ -91,7 +91,7 @@ public static void Array33Multiply( double[,] ArrayInA, double[,] ArrayInB, out 
 			arrmul = new double[3,3];
 				for ( i = 0; i < 3; i++ ) {
 				  for ( l = 0; l < 3; l++ ) {
-                                        arrmul[i,l] = ArrayInA[i,l] * ArrayInB[l,i];
+                                        for ( int k = 0; k < 3; k++ ) arrmul[i,l] += ArrayInA[i,k] * ArrayInB[k,l];
 				  }
 				}
 }
@@ -102,7 +102,7 @@ public static void  MultiplyMatrices(int ii, double[,] ArrayInA, double[,] Array
 			arrmul = new double[ii,ii];
 				for ( i = 0; i < ii; i++ ) {
 				  for ( l = 0; l < ii; l++ ) {
-                                         arrmul[i,l] = ArrayInA[i,l] * ArrayInB[l, i];
+                                         for ( int k = 0; k < ii; k++ ) arrmul[i,l] += ArrayInA[i,k] * ArrayInB[k,l];
 				  }
 				}
 }

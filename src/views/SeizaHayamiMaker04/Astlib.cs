@@ -174,7 +174,7 @@ namespace User
 			double l = g - 12.0 * h + 2.0;
 			double y2 = (c - 49.0) * 100.0 + em + h;
 			double result2 = Math2.modf(a, out day2);
-			day = f - Math.Floor(g * 30.59) + 1.0+result2;
+			day = f - Math.Floor(g * 30.59) + 0.5+result2;
 			yy = y2;
 			mm = l;
 			dd = day;
@@ -551,7 +551,7 @@ namespace User
 
 			double hhr;//Heliocentric distance
 
-			hhr = a * ((1.0 - e) * Math2.cosd(E));
+			hhr = a * (1.0 - e * Math2.cosd(E));
 			r = hhr;
 		}
 
@@ -1078,7 +1078,7 @@ namespace User
 			double[] ra_dec = new double[3];
 			double[] last = new double[3];
 			vector(ra, dec, out ra_dec);
-			Math2.RotateVectorAroundAxis(ra_dec, 1, inc, last);
+			Math2.RotateVectorAroundAxis(ra_dec, 0, inc, last);
 			x = last[0];
 			y = last[1];
 			z = last[2];
@@ -1976,8 +1976,8 @@ namespace User
 			if (Q >= 0 && R < 0) {
 				P = P - 360.0;
 			}
-			angular_distance = R;
-			position_angle = Q;
+			angular_distance = P;
+			position_angle = r_vector;
 		}
 
 	}
