@@ -627,6 +627,7 @@ namespace SeizaHayamiMaker01
 		private void button1_Click(object sender, EventArgs e)
 		{
 			printPreviewControl1.Document = printDocument1;
+			printPreviewControl1.InvalidatePreview();
 		}
 
 		private void button2_Click(object sender, EventArgs e)
@@ -635,6 +636,8 @@ namespace SeizaHayamiMaker01
 			DialogResult result = printDialog1.ShowDialog();
 			if (result == DialogResult.OK)
 			{
+				printDocument1.PrintController = new StandardPrintController();
+				printDocument2.PrintController = new StandardPrintController();
 				printDocument1.Print();
 				printDocument2.Print();
 			}
@@ -1731,6 +1734,7 @@ namespace SeizaHayamiMaker01
 		private void button3_Click(object sender, EventArgs e)
 		{
 			printPreviewControl1.Document = printDocument2;
+			printPreviewControl1.InvalidatePreview();
 		}
 
 		private void comboBox1_SelectedIndexChanged(object sender, EventArgs e)
