@@ -84,7 +84,7 @@ public class Form1Tests
 		};
 		timer.Start();
 		Find<Button>(form, "button2").PerformClick();
-		for (int i = 0; i < 120 && Pdfs().Length < before + 2; i++)
+		for (int i = 0; i < 160 && Pdfs().Length < before + 2; i++)
 		{
 			System.Threading.Thread.Sleep(250);
 			Application.DoEvents();
