@@ -73,7 +73,7 @@ public static double modf( double x, out double ip ) {
 		}
 	}
 public static double fmod( double x, double y ) {
-		return Math.IEEERemainder( x, y );
+		return x % y;
 }
 public static double fabs( double x ) {
 		if ( x < 0 ) return -x;

@@ -18,6 +18,7 @@ public class AstlibTests
 		Assert.Equal(17.282, gst, 3);
 		Astlib.HoursToHms(6.752, out h, out mn, out s);
 		Assert.Equal(new[] { 6d, 45, 7.2 }, new[] { h, mn, System.Math.Round(s, 3) });
+		Assert.Equal(2, Math2.fmod(5, 3));
 	}
 
 	[Fact]
