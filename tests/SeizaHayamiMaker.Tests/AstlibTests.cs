@@ -69,7 +69,7 @@ public class AstlibTests
 		Assert.Equal(SiriusDec, dec, 6);
 		Astlib.angular_distance(SiriusRA, SiriusDec, 5.919, 7.407, out distance, out angle);
 		Assert.Equal(27.10, distance, 2);
-		Assert.Equal(-28.09, angle, 2);
+		Assert.Equal(331.91, angle, 2);
 	}
 
 	[Fact]

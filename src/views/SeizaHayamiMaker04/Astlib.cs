@@ -75,11 +75,11 @@ namespace User
 			double second;
 			second = minute * 60.0;
 			while (second > 59.99) {
-				second = second - 59.99;
+				second = Math.Max(second - 60.0, 0.0);
 				mn = mn + 1;
 			}
 			while (mn > 59.99) {
-				mn = mn - 59.99;
+				mn = mn - 60.0;
 				hh = hh + 1;
 			}
 			while (hh >= 24.0) {
@@ -111,11 +111,11 @@ namespace User
 			minute2 = Math2.modf(degree, out mn2);
 			second2 = minute2*60.0;
 			while (second2 > 59.99) {
-				second2 = second2 - 59.99;
+				second2 = Math.Max(second2 - 60.0, 0.0);
 				mn2 = mn2 + 1;
 			}
 			while (mn2 > 59.99) {
-				mn2 = mn2 - 59.99;
+				mn2 = mn2 - 60.0;
 				degtodegree = degtodegree + 1;
 			}
 			while (degtodegree >= 360.0) {
@@ -918,7 +918,7 @@ namespace User
 			double h0_circ, alpha, A1, h0, set1;
 			double not_using, cosA, azimuth;
 
-			h0_circ = 0.585;
+			h0_circ = 0.575;
 			alpha = Math2.acosd(-Math2.tand(dec) * Math2.tand(Lat));
 			A1 = (h0_circ + radi - para + hightpara) / (Math2.cosd(Lat) * Math2.cosd(dec) * Math2.sind(alpha));
 
@@ -1954,8 +1954,8 @@ namespace User
 			if (hahayosh < 0 && hihi >= 0) {
 				r_vector = 180.0 + r_vector;
 			}
-			if (hahayosh < 0 && hihi < 0) {
-				r_vector = 0 + r_vector;
+			if (hahayosh >= 0 && hihi < 0) {
+				r_vector = 360.0 + r_vector;
 			}
 			if (hahayosh < 0 && hihi < 0) {
 				r_vector = 180.0 + r_vector;
