@@ -638,6 +638,7 @@ namespace SeizaHayamiMaker01
 			{
 				printDocument1.PrintController = new StandardPrintController();
 				printDocument2.PrintController = new StandardPrintController();
+				printDocument2.PrinterSettings = printDocument1.PrinterSettings;
 				printDocument1.Print();
 				printDocument2.Print();
 			}

@@ -68,7 +68,13 @@ public class Form1Tests
 		return Directory.Exists(folder) ? Directory.GetFiles(folder, "*.pdf") : new string[0];
 	}
 
-	static int PrintAndAnswer(Form1 form, bool accept)
+	static int Jobs(string printer)
+	{
+		var lpstat = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("lpstat", "-W completed -o " + printer) { RedirectStandardOutput = true, UseShellExecute = false });
+		return lpstat.StandardOutput.ReadToEnd().Split(new[] { '\n' }, StringSplitOptions.RemoveEmptyEntries).Length;
+	}
+
+	static int PrintAndAnswer(Form1 form, bool accept, string printer = null)
 	{
 		int before = Pdfs().Length;
 		var timer = new Timer { Interval = 500 };
@@ -78,6 +84,9 @@ public class Form1Tests
 			{
 				if (open.AcceptButton == null) continue;
 				timer.Stop();
+				foreach (Control group in open.Controls)
+					foreach (Control box in group.Controls)
+						if (printer != null && box is ComboBox) ((ComboBox)box).SelectedItem = printer;
 				((IButtonControl)(accept ? open.AcceptButton : open.CancelButton)).PerformClick();
 				break;
 			}
@@ -162,6 +171,9 @@ public class Form1Tests
 			Application.DoEvents();
 			Assert.Equal(0, PrintAndAnswer(form, false));
 			Assert.Equal(2, PrintAndAnswer(form, true));
+			int before = Jobs("PDF2");
+			Assert.Equal(2, PrintAndAnswer(form, true, "PDF2"));
+			Assert.Equal(before + 2, Jobs("PDF2"));
 		}
 	}
 
