@@ -2019,9 +2019,11 @@ namespace SeizaHayamiMaker01
 			BinaryReader reader = new BinaryReader(stream);
 			while (reader.PeekChar() != -1)
 			{
-				textBox1.Text = reader.ReadString();
-				textBox2.Text = reader.ReadString();
+				string savedLongitude = reader.ReadString();
+				string savedLatitude = reader.ReadString();
 				comboBox1.Text = reader.ReadString();
+				textBox1.Text = savedLongitude;
+				textBox2.Text = savedLatitude;
 				numericUpDown5.Value = reader.ReadDecimal();
 				numericUpDown6.Value = reader.ReadDecimal();
 				numericUpDown7.Value = reader.ReadDecimal();
