@@ -706,8 +706,12 @@ namespace SeizaHayamiMaker01
 			centerX = 400f;
 			centerY = 400f;
 			magnitudeOffset = -1.44;
-			longitude = Convert.ToDouble(textBox1.Text);
-			latitude = Convert.ToDouble(textBox2.Text);
+			if (!double.TryParse(textBox1.Text, out longitude) || !double.TryParse(textBox2.Text, out latitude))
+			{
+				if (!printDocument1.PrintController.IsPreview) MessageBox.Show("東経と北緯は数値で入力してください");
+				e.Cancel = true;
+				return;
+			}
 			diameter = Convert.ToInt32(numericUpDown3.Value);
 			diameter = Convert.ToInt32(diameter / 0.2537);
 			diameterY = diameter;
@@ -1536,8 +1540,11 @@ namespace SeizaHayamiMaker01
 			diameter = Convert.ToInt32(diameter / 0.2537);
 			height = diameter;
 			width = height;
-			latitude = Convert.ToDouble(textBox2.Text);
-			longitude = Convert.ToDouble(textBox1.Text);
+			if (!double.TryParse(textBox2.Text, out latitude) || !double.TryParse(textBox1.Text, out longitude))
+			{
+				e.Cancel = true;
+				return;
+			}
 			Font labelFont = new Font("MS 丸ゴシック", 14f, FontStyle.Bold);
 			dialSize = Convert.ToInt32(diameter * 0.9);
 			HorizonParameter(latitude, out horizon);

@@ -226,6 +226,24 @@ public class Form1Tests
 	}
 
 	[Fact]
+	public void ALongitudeThatIsNoNumberLeavesBothPagesBlankWithoutAnError()
+	{
+		using (var form = Open())
+		{
+			foreach (var button in new[] { "button1", "button3" })
+			{
+				Find<TextBox>(form, "textBox1").Text = "139.6953";
+				Find<Button>(form, button).PerformClick();
+				Shown(form);
+				Find<TextBox>(form, "textBox1").Text = "abc";
+				var document = Find<PrintPreviewControl>(form, "printPreviewControl1").Document;
+				document.PrintController = new PreviewPrintController();
+				Assert.Null(Record.Exception(document.Print));
+			}
+		}
+	}
+
+	[Fact]
 	public void SouthOfTheEquatorBothPagesRender()
 	{
 		using (var form = Open())
