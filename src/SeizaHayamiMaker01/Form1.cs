@@ -795,9 +795,11 @@ namespace SeizaHayamiMaker01
 						{
 							e.Graphics.DrawString(name, nameFont, blueBrush, 0f, 0f);
 						}
+						greenBrush.Dispose(); magentaBrush.Dispose(); blueBrush.Dispose();
 					}
 				}
 				nameReader.Close();
+				nameFont.Dispose();
 			}
 
 			// constellation lines
@@ -836,6 +838,7 @@ namespace SeizaHayamiMaker01
 							linePen.Color = Color.HotPink;
 						}
 						e.Graphics.DrawLine(linePen, (int)x, (int)y, (int)x2, (int)y2);
+						linePen.Dispose();
 					}
 				}
 				lineReader.Close();
@@ -883,6 +886,7 @@ namespace SeizaHayamiMaker01
 					y *= factor;
 					starBrush = new SolidBrush(Color.FromArgb(alpha, red, green, blue));
 					e.Graphics.FillEllipse(starBrush, (int)(x - starSize / 2), (int)(y - starSize / 2), starSize, starSize);
+					starBrush.Dispose();
 				}
 			}
 			starReader.Close();
@@ -1209,7 +1213,9 @@ namespace SeizaHayamiMaker01
 						e.Graphics.ScaleTransform(1f, -1f);
 						e.Graphics.RotateTransform(-90f);
 					}
+					shadowPen.Dispose();
 				}
+				labelFont.Dispose();
 			}
 
 			captionFont.Dispose();
@@ -1236,6 +1242,9 @@ namespace SeizaHayamiMaker01
 					e.Graphics.DrawString(ringDay, ringFont, Brushes.Cyan, 0f, 0f);
 				}
 			}
+			ringFont.Dispose();
+			caseImage.Dispose();
+			completeImage.Dispose();
 		}
 
 		private void Star_Brush_Radius_Log(double StarMagnitude, double NewBase, out int StarBrushRadius, out int Ablend)
@@ -1686,6 +1695,9 @@ namespace SeizaHayamiMaker01
 				e.Graphics.DrawString(string.Concat(year, "年", month, "月", day, "日"), titleFont, Brushes.Black, -300f, -500f);
 			}
 			e.Graphics.DrawString(comboBox1.Text + " の星空", titleFont, Brushes.Black, -300f, -450f);
+			titleFont.Dispose();
+			labelFont.Dispose();
+			horizonPen.Dispose();
 		}
 
 		private void Time_Ring(int SerialNo, out string Time, out int Rotation)
