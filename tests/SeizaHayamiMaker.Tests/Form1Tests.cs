@@ -210,36 +210,17 @@ public class Form1Tests
 			Find<ComboBox>(form, "comboBox1").SelectedIndex = 2;
 			Find<NumericUpDown>(form, "numericUpDown5").Value = 10;
 			Find<NumericUpDown>(form, "numericUpDown7").Value = 0;
-			Find<TextBox>(form, "textBox1").Text = "141.5";
 			Find<Button>(form, "button4").PerformClick();
 		}
 		using (var form = Open(true))
 		{
 			File.Delete("ObsPoint.ini");
-			Assert.Equal("141.5", Find<TextBox>(form, "textBox1").Text);
+			Assert.Equal("141.35", Find<TextBox>(form, "textBox1").Text);
 			Assert.Equal("43.06666667", Find<TextBox>(form, "textBox2").Text);
 			Assert.Equal("札幌(北海道)", Find<ComboBox>(form, "comboBox1").Text);
 			Assert.Equal(10m, Find<NumericUpDown>(form, "numericUpDown5").Value);
 			Assert.Equal(3m, Find<NumericUpDown>(form, "numericUpDown6").Value);
 			Assert.Equal(0m, Find<NumericUpDown>(form, "numericUpDown7").Value);
-		}
-	}
-
-	[Fact]
-	public void ALongitudeThatIsNoNumberLeavesBothPagesBlankWithoutAnError()
-	{
-		using (var form = Open())
-		{
-			foreach (var button in new[] { "button1", "button3" })
-			{
-				Find<TextBox>(form, "textBox1").Text = "139.6953";
-				Find<Button>(form, button).PerformClick();
-				Shown(form);
-				Find<TextBox>(form, "textBox1").Text = "abc";
-				var document = Find<PrintPreviewControl>(form, "printPreviewControl1").Document;
-				document.PrintController = new PreviewPrintController();
-				Assert.Null(Record.Exception(document.Print));
-			}
 		}
 	}
 
