@@ -648,7 +648,7 @@ namespace SeizaHayamiMaker01
 		{
 			int angle;
 			double latitude, longitude, timeZone, magnitudeOffset, rightAscension, ra, dec, colorIndex, magnitude, limitMagnitude, logBase, minDeclination, scale;
-			double year, month, day, julianDate, distance, sunAnomaly, sunLongitude, dayNumber, centuries, moonDistance, moonParallax, moonRadius, moonPhase, x, y;
+			double year, month, day, julianDate, distance, sunRadius, sunParallax, centuries, dayNumber, moonDistance, moonRadius, moonParallax, moonAge, x, y;
 			float centerX, centerY;
 			int flag = 0;
 
@@ -663,7 +663,7 @@ namespace SeizaHayamiMaker01
 				checkBox2.Enabled = false;
 			}
 
-			double moonRotation, moonAge, moonSize, phaseRatio, theta, px, py, qx, qy;
+			double moonRotation, moonElongation, moonSize, phaseRatio, theta, px, py, qx, qy;
 			int alpha, red, green, blue, diameterX, diameterY, starSize, diameter, backRed, backGreen, backBlue;
 			double horizon, ra1, dec1, ra2, dec2, x2, y2, kind, factor;
 			string name, ringMonth, ringDay;
@@ -697,9 +697,7 @@ namespace SeizaHayamiMaker01
 
 			DateTime date = dateTimePicker1.Value;
 			year = date.Year;
-			date = dateTimePicker1.Value;
 			month = date.Month;
-			date = dateTimePicker1.Value;
 			day = date.Day;
 			timeZone = Convert.ToDouble(numericUpDown2.Value);
 			julianDate = User.Astlib.JulianDate(year, month, day);
@@ -897,7 +895,7 @@ namespace SeizaHayamiMaker01
 				labelBrush = new SolidBrush(Color.Gray);
 				labelFont = new Font("MS 丸ゴシック", 9f, FontStyle.Bold);
 
-				User.Astlib.sun_equ_coordinates(julianDate, out rightAscension, out dec, out distance, out sunAnomaly, out sunLongitude);
+				User.Astlib.sun_equ_coordinates(julianDate, out rightAscension, out dec, out distance, out sunRadius, out sunParallax);
 				ra = rightAscension * 15d;
 				if (dec > minDeclination)
 				{
@@ -1103,10 +1101,10 @@ namespace SeizaHayamiMaker01
 
 				if (checkBox2.Checked)
 				{
-					User.Astlib.JulianDateToJ2000Centuries(julianDate, out dayNumber, out centuries);
-					User.Astlib.moon_equ_coordinates(julianDate, out rightAscension, out dec, out moonDistance, out moonParallax, out moonRadius);
-					User.Astlib.moon_age2000(dayNumber, centuries, out moonAge, out moonPhase);
-					label9.Text = "(月齢 " + string.Format("{0,2:0.0}", moonPhase) + ")";
+					User.Astlib.JulianDateToJ2000Centuries(julianDate, out centuries, out dayNumber);
+					User.Astlib.moon_equ_coordinates(julianDate, out rightAscension, out dec, out moonDistance, out moonRadius, out moonParallax);
+					User.Astlib.moon_age2000(centuries, dayNumber, out moonElongation, out moonAge);
+					label9.Text = "(月齢 " + string.Format("{0,2:0.0}", moonAge) + ")";
 					ra = rightAscension * 15d;
 					shadowPen = new Pen(Color.DarkSlateBlue, 2f);
 					moonBrush = new SolidBrush(Color.Yellow);
@@ -1136,24 +1134,24 @@ namespace SeizaHayamiMaker01
 						e.Graphics.FillEllipse(moonBrush, (float)(-moonSize), (float)(-moonSize), (float)moonSize * 2f, (float)moonSize * 2f);
 
 						phaseRatio = 0d;
-						if (moonAge >= 0d && moonAge <= 90d)
+						if (moonElongation >= 0d && moonElongation <= 90d)
 						{
-							phaseRatio = 1d - moonAge / 90d;
+							phaseRatio = 1d - moonElongation / 90d;
 							flag = 1;
 						}
-						if (moonAge > 90d && moonAge <= 180d)
+						if (moonElongation > 90d && moonElongation <= 180d)
 						{
-							phaseRatio = moonAge / 90d - 1d;
+							phaseRatio = moonElongation / 90d - 1d;
 							flag = 2;
 						}
-						if (moonAge > 180d && moonAge < 270d)
+						if (moonElongation > 180d && moonElongation < 270d)
 						{
-							phaseRatio = 1d - (moonAge - 180d) / 90d;
+							phaseRatio = 1d - (moonElongation - 180d) / 90d;
 							flag = 3;
 						}
-						if (moonAge >= 270d && moonAge <= 360d)
+						if (moonElongation >= 270d && moonElongation <= 360d)
 						{
-							phaseRatio = 1d - (moonAge - 180d) / 90d;
+							phaseRatio = 1d - (moonElongation - 180d) / 90d;
 							flag = 4;
 						}
 
