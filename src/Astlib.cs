@@ -54,11 +54,11 @@ namespace User
 			double jd;
 			jd = jdy;
 			t = jd - 2440000.5;
-			double result, gy, result2;
-			result2 = Math2.modf(t, out gy);
-			result = t + 0.27378 * (gy*0.01) + 0.27378*result2*0.01;
+			double result, ip, result2;
+			result2 = Math2.modf(t, out ip);
+			result = t + 0.27378 * (ip*0.01) + 0.27378*result2*0.01;
 			result = result + 0.67052;
-			result2 = Math2.modf(result, out gy);
+			result2 = Math2.modf(result, out ip);
 			result2 = result2 * 24;
 			gst = result2;
 
@@ -67,13 +67,13 @@ namespace User
 
 		public static void HoursToHms(double h, out double hh, out double mn, out double ss) {
 			double henkou = h;
-			double hour;
-			hour = Math2.modf(henkou , out hh);
-			hour = hour * 60.0;
-			double minute;
-			minute = Math2.modf(hour, out mn);
+			double minutes;
+			minutes = Math2.modf(henkou , out hh);
+			minutes = minutes * 60.0;
+			double minuteFraction;
+			minuteFraction = Math2.modf(minutes, out mn);
 			double second;
-			second = minute * 60.0;
+			second = minuteFraction * 60.0;
 			while (second > 59.99) {
 				second = Math.Max(second - 60.0, 0.0);
 				mn = mn + 1;
@@ -104,30 +104,30 @@ namespace User
 		public static void degtodms(double deg, out double dd, out double mn, out double ss) {
 
 			double mn2;
-			double degtodegree = deg;
-			double degree,minute2,second2;
-			degree=Math2.modf(degtodegree , out degtodegree);
-			degree = degree * 60.0;
-			minute2 = Math2.modf(degree, out mn2);
-			second2 = minute2*60.0;
-			while (second2 > 59.99) {
-				second2 = Math.Max(second2 - 60.0, 0.0);
+			double degrees = deg;
+			double minutes,minuteFraction,seconds;
+			minutes=Math2.modf(degrees , out degrees);
+			minutes = minutes * 60.0;
+			minuteFraction = Math2.modf(minutes, out mn2);
+			seconds = minuteFraction*60.0;
+			while (seconds > 59.99) {
+				seconds = Math.Max(seconds - 60.0, 0.0);
 				mn2 = mn2 + 1;
 			}
 			while (mn2 > 59.99) {
 				mn2 = mn2 - 60.0;
-				degtodegree = degtodegree + 1;
+				degrees = degrees + 1;
 			}
-			while (degtodegree >= 360.0) {
-				degtodegree = degtodegree - 360.0;
+			while (degrees >= 360.0) {
+				degrees = degrees - 360.0;
 			}
 			if (deg < 0) {
 				mn2 = -mn2;
-				second2 = -second2;
+				seconds = -seconds;
 			}
-			dd = degtodegree;
+			dd = degrees;
 			mn = mn2;
-			ss = second2;
+			ss = seconds;
 
 		}
 
@@ -143,19 +143,19 @@ namespace User
 		//-----------------------------------------------------------
 		public static void JulianDateToYmd(double jd, out double yy, out double mm, out double dd) {
 			double a = jd;
-			double jyd = 0.0;
-			double m = 0.0;
-			double result = 0.0;
+			double year = 0.0;
+			double month = 0.0;
+			double day = 0.0;
 		
 			if (a >= 2299160.5) {//gregorian calendar
-				jdtog(a, out jyd, out m, out result);
+				jdtog(a, out year, out month, out day);
 			}
 			if (a < 2299160.5) {//Julian calendar
-				JulianDateToJulianCalendar(a, out jyd, out m, out result);
+				JulianDateToJulianCalendar(a, out year, out month, out day);
 			}
-			yy = jyd;
-			mm = m;
-			dd = result;
+			yy = year;
+			mm = month;
+			dd = day;
 }
 
 		//-----------------------------------------------------------
@@ -168,13 +168,13 @@ namespace User
 			double em = Math.Floor((d + 1) / 365.2425);
 			double f = d - Math.Floor(em * 365.25) + 31;
 			double g = Math.Floor(f / 30.59);
-			double day2;
+			double ip;
 			double h = Math.Floor(g / 11);
 
 			double l = g - 12.0 * h + 2.0;
 			double y2 = (c - 49.0) * 100.0 + em + h;
-			double result2 = Math2.modf(a, out day2);
-			day = f - Math.Floor(g * 30.59) + 0.5+result2;
+			double fraction = Math2.modf(a, out ip);
+			day = f - Math.Floor(g * 30.59) + 0.5+fraction;
 			yy = y2;
 			mm = l;
 			dd = day;
@@ -191,11 +191,11 @@ namespace User
 			double f = d - Math.Floor(em * 365.25) + 31;
 			double g = Math.Floor(f / 30.59);
 			double h = Math.Floor(g / 11);
-			double day2;
+			double ip;
 			double l = g - h * 12.0 + 2.0;
 			double y2 = (c - 49.0) * 100.0 + em + h;
-			double result2 = Math2.modf(a, out day2);
-			day = f - Math.Floor(g * 30.59) + 0.5+result2;
+			double fraction = Math2.modf(a, out ip);
+			day = f - Math.Floor(g * 30.59) + 0.5+fraction;
 			yy = y2;
 			mm = l;
 			dd = day;
@@ -207,10 +207,10 @@ namespace User
 			double jyy = jy;
 			double jmm = jm;
 			double jdd = jd;
-			double jjdy;
-			JulianCalendarToJulianDate(jyy, jmm, jdd, out jjdy);
-			double jdjdjdz,gm2,gd2;
-			jdtog(jjdy, out jdjdjdz, out gm2, out gd2);
+			double julianDate;
+			JulianCalendarToJulianDate(jyy, jmm, jdd, out julianDate);
+			double gy2,gm2,gd2;
+			jdtog(julianDate, out gy2, out gm2, out gd2);
 			if (jyy < 0)
 				jyy = jyy * -1;
 			double modulo = Math2.fmod(jyy, 400);
@@ -218,7 +218,7 @@ namespace User
 				gm2 = 3;
 				gd2 = gd2 - 28;
 			}
-			gy = jdjdjdz;
+			gy = gy2;
 			gm = gm2;
 			gd = gd2;
 		}
@@ -278,20 +278,20 @@ namespace User
 		//-----------------------------------------------------------
 
 		public static  void ModifiedJulianDateToJ2000(double mjdy, out double tyear, out double tday) {
-			double tdaytday;
-			tdaytday = mjdy - 51544.5;
-			tyear = tdaytday / 36525.0;
-			tday = tdaytday;
+			double days;
+			days = mjdy - 51544.5;
+			tyear = days / 36525.0;
+			tday = days;
 
 		}
 
 		//-----------------------------------------------------------
 
 		public static void JulianDateToJ2000Centuries(double jd, out double tyear, out double tday) {
-			double tdaytdayjd;
-			tdaytdayjd = jd - 2451545.0;
-			tyear = tdaytdayjd / 36525.0;
-			tday = tdaytdayjd;
+			double days;
+			days = jd - 2451545.0;
+			tyear = days / 36525.0;
+			tday = days;
 		}
       //-----------------------------------------------------------
 
@@ -425,17 +425,17 @@ namespace User
 
 		//-----------------------------------------------------------
 		public static void moon_age2000(double tyear, double tday, out double moon_elongation, out double moon_age) {
-			double elonggation, ggb;
-			elonggation = 297.850207 + 12.19074911757 * tday - 0.0010264 * tyear * tyear;
-			elonggation = Math2.deg360(elonggation);
+			double elongation, age;
+			elongation = 297.850207 + 12.19074911757 * tday - 0.0010264 * tyear * tyear;
+			elongation = Math2.deg360(elongation);
 
-			ggb = elonggation / 129600.0 * 29.53058885 + 0.00000022 * tyear;
+			age = elongation / 129600.0 * 29.53058885 + 0.00000022 * tyear;
 			double T;
-			ggb=Math2.modf(ggb, out T);
-			ggb = ggb * 360.0;
+			age=Math2.modf(age, out T);
+			age = age * 360.0;
 
-			moon_elongation = elonggation;
-			moon_age = ggb;
+			moon_elongation = elongation;
+			moon_age = age;
 		}
 
 		//-----------------------------------------------------------
@@ -449,7 +449,7 @@ namespace User
 		//-----------------------------------------------------------
 
 		public static void kepler(double ma, double ec, out double ea) {
-			double ma1, aa, bb, dd, fff, eaea, diff;
+			double ma1, aa, bb, dd, ma2, eaea, diff;
 			double krad = ec * 180.0 / Math.PI;
 
 			aa = ma + krad * Math2.sind(ma);
@@ -458,10 +458,10 @@ namespace User
 
 			do {
 
-				fff = aa - krad * Math2.sind(aa);
-				dd = (ma1 - fff) / (1.0 - ec * Math2.cosd(aa));
+				ma2 = aa - krad * Math2.sind(aa);
+				dd = (ma1 - ma2) / (1.0 - ec * Math2.cosd(aa));
 				bb = aa + dd;
-				diff = Math2.fabs(ma1 - fff);
+				diff = Math2.fabs(ma1 - ma2);
 
 				aa = bb;
 			} while (diff > 0.00001);
@@ -475,41 +475,41 @@ namespace User
 
 		public static void ellip_sub_argument(double a, double b, double Peri, double Node, double Inc, out double[] A, out double[] B) {
    			int i;
-			double ff, iii, jjj, kkk, lll, mmm, nnn, ooo, ppp, qqq, rrr, sss, ttt, uuu;
-			double[] XX = new double[3];
+			double cp_si, sin_peri, cos_peri, sin_node, cos_node, sin_inc, cos_inc, sin_ecl, cos_ecl, sp_sn, sp_cn, sp_si, cp_sn, cp_cn;
+			double[] Q = new double[3];
 			double[] AA = new double[3];
 			double[] BB = new double[3];
-			double[] Elliptic = new double[3];
+			double[] P = new double[3];
 
-			iii = Math2.sind(Peri);
-			jjj = Math2.cosd(Peri);
-			kkk = Math2.sind(Node);
-			lll = Math2.cosd(Node);
-			mmm = Math2.sind(Inc);
-			nnn = Math2.cosd(Inc);
-			ooo = Math2.sind(Ecliptic);
-			ppp = Math2.cosd(Ecliptic);
+			sin_peri = Math2.sind(Peri);
+			cos_peri = Math2.cosd(Peri);
+			sin_node = Math2.sind(Node);
+			cos_node = Math2.cosd(Node);
+			sin_inc = Math2.sind(Inc);
+			cos_inc = Math2.cosd(Inc);
+			sin_ecl = Math2.sind(Ecliptic);
+			cos_ecl = Math2.cosd(Ecliptic);
 
-			qqq = iii * kkk;
-			rrr = iii * lll;
-			sss = iii * mmm;
-			ttt = jjj * kkk;
-			uuu = jjj * lll;
-			ff = jjj * mmm;
+			sp_sn = sin_peri * sin_node;
+			sp_cn = sin_peri * cos_node;
+			sp_si = sin_peri * sin_inc;
+			cp_sn = cos_peri * sin_node;
+			cp_cn = cos_peri * cos_node;
+			cp_si = cos_peri * sin_inc;
 
-			Elliptic[0] = uuu - qqq * nnn;
-			Elliptic[1] = (rrr * nnn + ttt) * ppp - sss * ooo;
-			Elliptic[2] = sss * ppp + (rrr * nnn + ttt) * ooo;
+			P[0] = cp_cn - sp_sn * cos_inc;
+			P[1] = (sp_cn * cos_inc + cp_sn) * cos_ecl - sp_si * sin_ecl;
+			P[2] = sp_si * cos_ecl + (sp_cn * cos_inc + cp_sn) * sin_ecl;
 
-			XX[0] = -rrr - ttt * nnn;
-			XX[1] = (uuu * nnn - qqq) * ppp - ff * ooo;
-			XX[2] = ff * ppp + (uuu * nnn - qqq) * ooo;
+			Q[0] = -sp_cn - cp_sn * cos_inc;
+			Q[1] = (cp_cn * cos_inc - sp_sn) * cos_ecl - cp_si * sin_ecl;
+			Q[2] = cp_si * cos_ecl + (cp_cn * cos_inc - sp_sn) * sin_ecl;
 
 			for (i = 0; i <= 2; i++) {
-				AA[i] = a * Elliptic[i];
+				AA[i] = a * P[i];
 			}
 			for (i = 0; i <= 2; i++) {
-				BB[i] = b * XX[i];
+				BB[i] = b * Q[i];
 			}
 			A = AA;
 			B = BB;
@@ -521,12 +521,12 @@ namespace User
 			int i;
 
 			double[] Helio2 = new double[3];
-			double siinE = Math2.sind(E);
-			double coscos = Math2.cosd(E) - e;
+			double sinE = Math2.sind(E);
+			double cosE_e = Math2.cosd(E) - e;
 		
 
 			for (i = 0; i <= 2; i++) {
-				Helio2[i] = A[i] * coscos + B[i] * siinE;
+				Helio2[i] = A[i] * cosE_e + B[i] * sinE;
 			}
 			Helio = Helio2;
 
@@ -559,25 +559,25 @@ namespace User
 
 		public static void geo_distance(double[] Geo, out double delta) {
 
-			double ggg0;//Geocentric distance
-			double ggg;
-			ggg0 = Geo[0];
-			ggg0 = ggg0 * ggg0;
-			ggg = Geo[1];
-			ggg = ggg * ggg;
-			double ggg2 = Geo[2];
-			ggg2 = ggg2 * ggg2;
-			ggg = Math.Sqrt(ggg0 + ggg + ggg2);
+			double xx;//Geocentric distance
+			double yy;
+			xx = Geo[0];
+			xx = xx * xx;
+			yy = Geo[1];
+			yy = yy * yy;
+			double zz = Geo[2];
+			zz = zz * zz;
+			yy = Math.Sqrt(xx + yy + zz);
 
-			delta = ggg;
+			delta = yy;
 		
 		}
 		//--------------------------------------------------------------
 
 		public static void ecliptic(double jd, out double inclination) {
 
-			double tyear, tyear2,seiho;
-			JulianDateToJ2000Centuries(jd, out tyear, out tyear2);
+			double tyear, tday,seiho;
+			JulianDateToJ2000Centuries(jd, out tyear, out tday);
 			seiho = 0.0000005036 * tyear * tyear * tyear - 0.000000164 * tyear * tyear - 0.01300417 * tyear + 23.439291;
 			inclination = seiho;
         }
@@ -587,17 +587,17 @@ namespace User
 		public static void conv_equtohori(double RA, double dec, double Lat, double lst, out double Azimuth, out double Hight)
 		{
 
-			double hour, seiho, syahuai, result;
+			double ra_deg, lst_deg, hour_angle, result;
 
-			hour = RA / 24.0 * 360.0;
-			seiho = lst / 24.0 * 360.0;
+			ra_deg = RA / 24.0 * 360.0;
+			lst_deg = lst / 24.0 * 360.0;
 
-			syahuai = hour - seiho;
+			hour_angle = ra_deg - lst_deg;
 
 			double cose, sine, result2;
-			result = Math2.asind(Math2.sind(Lat) * Math2.sind(dec) + Math2.cosd(Lat) * Math2.cosd(dec) * Math2.cosd(syahuai));
-			sine = Math2.cosd(dec) * Math2.sind(syahuai);
-			cose = -Math2.cosd(Lat) * Math2.sind(dec) + Math2.sind(Lat) * Math2.cosd(dec) * Math2.cosd(syahuai);
+			result = Math2.asind(Math2.sind(Lat) * Math2.sind(dec) + Math2.cosd(Lat) * Math2.cosd(dec) * Math2.cosd(hour_angle));
+			sine = Math2.cosd(dec) * Math2.sind(hour_angle);
+			cose = -Math2.cosd(Lat) * Math2.sind(dec) + Math2.sind(Lat) * Math2.cosd(dec) * Math2.cosd(hour_angle);
 			result2 = -Math2.atand(sine / cose);
 			if (cose < 0.0) {
 				result2 = result2 + 180.0;
@@ -610,10 +610,10 @@ namespace User
 
 		public static void vector_conv_equtohori(double[] Vector, double lat,  double lst, out double Azimuth, out double Hight) {
 
-			double asyinchant, bsyinchant, ccosthin, esinet, sinethin, gcosttyaro, hsintyaro;
+			double sin_lat, cos_lat, cos_lst, sin_lst, azimuth, x, y;
 
-			double[,] thin = new double[3, 3];
-			double[,] thsyahuai = new double[3, 3];
+			double[,] lat_matrix = new double[3, 3];
+			double[,] lst_matrix = new double[3, 3];
 			double[,] matrix_product = new double[3, 3];
 			double[,] ansVector = new double[3, 3];
 			double[,] Vector2 = new double[3, 3];
@@ -621,30 +621,30 @@ namespace User
 
 			lst = Math2.htodeg(lst);
 
-			asyinchant = Math2.sind(lat);
-			bsyinchant = Math2.cosd(lat);
-			thin[0, 0] = asyinchant;
-			thin[0, 1] = 0;
-			thin[0, 2] = -(bsyinchant);
-			thin[1, 0] = 0;
-			thin[1, 1] = 1;
-			thin[1, 2] = 0;
-			thin[2, 0] = bsyinchant;
-			thin[2, 1] = 0;
-			thin[2, 2] = asyinchant;
-			ccosthin = Math2.cosd(lst);
-			esinet = Math2.sind(lst);
-			thsyahuai[0,0] = ccosthin;
-			thsyahuai[0,1] = esinet;
-			thsyahuai[0,2] = 0.0;
-			thsyahuai[1,0] = -esinet;
-			thsyahuai[1,1] = ccosthin;
-			thsyahuai[1,2] = 0.0;
-			thsyahuai[2,0] = 0.0;
-			thsyahuai[2,1] = 0.0;
-			thsyahuai[2,2] = 1.0;
+			sin_lat = Math2.sind(lat);
+			cos_lat = Math2.cosd(lat);
+			lat_matrix[0, 0] = sin_lat;
+			lat_matrix[0, 1] = 0;
+			lat_matrix[0, 2] = -(cos_lat);
+			lat_matrix[1, 0] = 0;
+			lat_matrix[1, 1] = 1;
+			lat_matrix[1, 2] = 0;
+			lat_matrix[2, 0] = cos_lat;
+			lat_matrix[2, 1] = 0;
+			lat_matrix[2, 2] = sin_lat;
+			cos_lst = Math2.cosd(lst);
+			sin_lst = Math2.sind(lst);
+			lst_matrix[0,0] = cos_lst;
+			lst_matrix[0,1] = sin_lst;
+			lst_matrix[0,2] = 0.0;
+			lst_matrix[1,0] = -sin_lst;
+			lst_matrix[1,1] = cos_lst;
+			lst_matrix[1,2] = 0.0;
+			lst_matrix[2,0] = 0.0;
+			lst_matrix[2,1] = 0.0;
+			lst_matrix[2,2] = 1.0;
 
-			Math2.MultiplyMatrices(l, thin, thsyahuai, out matrix_product);
+			Math2.MultiplyMatrices(l, lat_matrix, lst_matrix, out matrix_product);
 
             Vector2[0, 0] = Vector[0];
 			Vector2[0, 1] = 0.0;
@@ -658,15 +658,15 @@ namespace User
 			Math2.MultiplyMatrices(l, matrix_product, Vector2, out ansVector);
 
 
-			gcosttyaro = ansVector[0, 0];
-			hsintyaro = ansVector[1, 0];
-			sinethin = -Math2.atand(hsintyaro / gcosttyaro);
+			x = ansVector[0, 0];
+			y = ansVector[1, 0];
+			azimuth = -Math2.atand(y / x);
 
-			if(gcosttyaro < 0){
-				sinethin = sinethin + 180.0;
+			if(x < 0){
+				azimuth = azimuth + 180.0;
 			}
 
-			Azimuth = sinethin;
+			Azimuth = azimuth;
 			Hight = Math2.asind(ansVector[2, 0]);
 
 		}
@@ -674,10 +674,10 @@ namespace User
 		//--------------------------------------------------------------------
 		public static void parallactic_angle(double ra, double dec, double lst, double lat, double h, out double C) {
 
-			double korl = Math2.cosd(lat) * Math2.sind((lst - ra) * 15.0);
-			korl = korl / Math2.cosd(h);
-			double korf = (Math2.cosd(dec) * Math2.sind(lat) - Math2.sind(dec) * Math2.cosd(lat) * Math2.cosd((lst - ra) * 15.0)) / Math2.cosd(h);
-			C = Math2.atan2d(korl, korf);
+			double sinc = Math2.cosd(lat) * Math2.sind((lst - ra) * 15.0);
+			sinc = sinc / Math2.cosd(h);
+			double cosc = (Math2.cosd(dec) * Math2.sind(lat) - Math2.sind(dec) * Math2.cosd(lat) * Math2.cosd((lst - ra) * 15.0)) / Math2.cosd(h);
+			C = Math2.atan2d(sinc, cosc);
 		}
 		//------------------------------------------------------------------------
 		public static void polar_parallactic_angle(double ra1, double dec1, double ra2, double dec2, out double d, out double P) {
@@ -701,17 +701,17 @@ namespace User
 			return result;
 		}
 		public static void equatorial(double[] Geo, double delta, out double RA, out double Dec) {
-			double r_vector, RA2, DEC2, ggg, hh;
+			double z, RA2, DEC2, x, y;
 
-			ggg = Geo[0];
-			hh = Geo[1];
-			r_vector = Geo[2];
+			x = Geo[0];
+			y = Geo[1];
+			z = Geo[2];
 
-			DEC2 = r_vector / delta;
+			DEC2 = z / delta;
 
 			DEC2 = Math2.asind(DEC2);
 
-			RA2 = Math2.atan2d(hh, ggg);
+			RA2 = Math2.atan2d(y, x);
 			RA = RA2;
 			Dec = DEC2;
 
@@ -792,9 +792,9 @@ namespace User
 			double tt, t0, t0d2, a1, c1, c2, r0, ec1, ec2, ms, m0, p, lm, z1, ov1, ov2, q1, q2, e2, r;
 			double x0, y0, z0;
 			double[] h = new double[16];
-			double[] heihi = new double[3];
-			double tdtytd = 0.0;
-			double tdtdtd = 0.0;
+			double[] vec = new double[3];
+			double lon_sum = 0.0;
+			double r_sum = 0.0;
 			tt = jd0 - 2440000.0;
 			t0 = tt / 365.25;
 			t0d2 = t0 / 100.0;
@@ -830,34 +830,34 @@ namespace User
 			p = 176.03 - 0.8742433 * tt;
 			lm = 0.43 + 13.2293506 * tt;
 
-			tdtytd = tdtytd + 134.0 * Math2.sind(z1) + 154.0 * Math2.sind(ov1) + 69.0 * Math2.sind(ov2) + 43.0 * Math2.sind(q1) + 28.0 * Math2.sind(q2) + 19.0 * Math2.sind(h[1]) + 57.0 * Math2.sind(h[2]) + 49.0 * Math2.sind(h[3]) + 12.0 * Math2.sind(h[4]) + 14.0 * Math2.sind(h[5]) + 16.0 * Math2.sind(h[6]) + 200.0 * Math2.sind(h[7]) + 72.0 * Math2.sind(h[8]) + 76.0 * Math2.sind(h[9]) + 45.0 * Math2.sind(h[10]) + 15.0 * Math2.sind(h[11]) + 12.0 * Math2.sind(h[12]) + 9.0 * Math2.sind(h[13]) + 178.0 * Math2.sind(h[14]) + 52.0 * Math2.sind(h[15]);
-			tdtdtd = tdtdtd + 54.0 * Math2.cosd(z1) + 157.0 * Math2.cosd(ov1) + 20.0 * Math2.cosd(ov2) + 34.0 * Math2.cosd(q1) + 24.0 * Math2.cosd(h[1]) + 47.0 * Math2.cosd(h[2]) + 11.0 * Math2.cosd(h[5]) + 163.0 * Math2.cosd(h[7]) + 93.0 * Math2.cosd(h[9]) + 34.0 * Math2.cosd(h[10]) + 18.0 * Math2.cosd(h[11]) + 10.0 * Math2.cosd(h[12]);
-			e2 = 60.91042 + a1 + c1 * Math2.sind(ms) + c2 * Math2.sind(2 * ms) + (29.0 * Math2.sind(3 * ms) + 179.0 * Math2.sind(m0) - 12.0 * Math2.sind(p) + tdtytd) * 0.00001;
-			r = r0 - ec1 * Math2.cosd(ms) - ec2 * Math2.cosd(2 * ms) + (-18.0 * Math2.cosd(3 * ms) + 307.0 * Math2.cosd(m0) - 31.0 * Math2.cosd(p) + tdtdtd) * 0.0000001;
+			lon_sum = lon_sum + 134.0 * Math2.sind(z1) + 154.0 * Math2.sind(ov1) + 69.0 * Math2.sind(ov2) + 43.0 * Math2.sind(q1) + 28.0 * Math2.sind(q2) + 19.0 * Math2.sind(h[1]) + 57.0 * Math2.sind(h[2]) + 49.0 * Math2.sind(h[3]) + 12.0 * Math2.sind(h[4]) + 14.0 * Math2.sind(h[5]) + 16.0 * Math2.sind(h[6]) + 200.0 * Math2.sind(h[7]) + 72.0 * Math2.sind(h[8]) + 76.0 * Math2.sind(h[9]) + 45.0 * Math2.sind(h[10]) + 15.0 * Math2.sind(h[11]) + 12.0 * Math2.sind(h[12]) + 9.0 * Math2.sind(h[13]) + 178.0 * Math2.sind(h[14]) + 52.0 * Math2.sind(h[15]);
+			r_sum = r_sum + 54.0 * Math2.cosd(z1) + 157.0 * Math2.cosd(ov1) + 20.0 * Math2.cosd(ov2) + 34.0 * Math2.cosd(q1) + 24.0 * Math2.cosd(h[1]) + 47.0 * Math2.cosd(h[2]) + 11.0 * Math2.cosd(h[5]) + 163.0 * Math2.cosd(h[7]) + 93.0 * Math2.cosd(h[9]) + 34.0 * Math2.cosd(h[10]) + 18.0 * Math2.cosd(h[11]) + 10.0 * Math2.cosd(h[12]);
+			e2 = 60.91042 + a1 + c1 * Math2.sind(ms) + c2 * Math2.sind(2 * ms) + (29.0 * Math2.sind(3 * ms) + 179.0 * Math2.sind(m0) - 12.0 * Math2.sind(p) + lon_sum) * 0.00001;
+			r = r0 - ec1 * Math2.cosd(ms) - ec2 * Math2.cosd(2 * ms) + (-18.0 * Math2.cosd(3 * ms) + 307.0 * Math2.cosd(m0) - 31.0 * Math2.cosd(p) + r_sum) * 0.0000001;
 			x0 = r * Math2.cosd(e2);
 			y0 = 0.917437 * r * Math2.sind(e2) + ((17.0 + 0.9 * t0) * Math2.sind(e2 + 6.0) - Math2.sind(lm)) * 0.000001;
 			z0 = 0.3978812 * r * Math2.sind(e2) + (-(39.0 + 2.1 * t0) * Math2.sind(e2 + 6.0) + 3.0 * Math2.sind(lm)) * 0.000001;
-			heihi[0] = x0;
-			heihi[1] = y0;
-			heihi[2] = z0;
-			Helio = heihi;
+			vec[0] = x0;
+			vec[1] = y0;
+			vec[2] = z0;
+			Helio = vec;
 		}
 
 		//----------------------------------------------------
 		public static int riset(double jd, double RA, double dec, double logitude, double Lat, double timegap, out double rlst, out double slst, out double A) {
 			double h0_circ, alpha, h0, rise, set1, cosA, asin_A, not_using;
 			int rise_check, set_check;
-			int cherck = 0;
+			int check = 0;
 
 			h0_circ = 0.575;
 			alpha = Math2.acosd(-Math2.tand(dec) * Math2.tand(Lat));
 			h0 = h0_circ / (Math2.cosd(Lat) * Math2.cosd(dec) * Math2.sind(alpha));
-			double foriT = Math2.sind(dec) / Math2.cosd(Lat);
+			double sindec_coslat = Math2.sind(dec) / Math2.cosd(Lat);
 			cosA = -(Math2.cosd(dec)) * Math2.sind(alpha + h0);
-			if (foriT <= 0.0001) {
+			if (sindec_coslat <= 0.0001) {
 				asin_A = Math2.asind(-Math2.cosd(dec) * Math2.sind(alpha));
 			} else {
-				asin_A = Math2.fabs(Math2.atand(cosA / foriT));
+				asin_A = Math2.fabs(Math2.atand(cosA / sindec_coslat));
 			}
 			if (dec < 0) {
 				asin_A = 180 - asin_A;
@@ -875,26 +875,26 @@ namespace User
 			rlst = rise;
 			set_check = meridian(jd, set1, logitude, timegap, out set1, out not_using);
 			slst = set1;
-			if (rise_check == 1 || set_check == 1) cherck = 1;
-			return cherck;
+			if (rise_check == 1 || set_check == 1) check = 1;
+			return check;
 		}
 
 		//---------------------------------------------------------
 		public static void sunmoon_rise(double jd, double RA, double dec, double radi, double para, double hightpara, double logitude, double Lat, double timegap, out double rlst, out double A) {
 			double h0_circ, alpha, h01, h0, rise;
 			double asin_A, cosA, not_using;
-			double fori;
+			double sindec_coslat;
 
 			h0_circ = 0.575;
 			alpha = Math2.acosd(-Math2.tand(dec) * Math2.tand(Lat));//hour-angle
 
 			h01 = (h0_circ + radi - para + hightpara) / (Math2.cosd(Lat) * Math2.cosd(dec) * Math2.sind(alpha));
-			fori = Math2.sind(dec) / Math2.cosd(Lat);
+			sindec_coslat = Math2.sind(dec) / Math2.cosd(Lat);
 			cosA = -Math2.cosd(dec) * Math2.sind(alpha + h01);
-            if (fori <= 0.0001) {
+            if (sindec_coslat <= 0.0001) {
 				asin_A = Math2.asind(-Math2.cosd(dec) * Math2.sind(alpha));
 			} else {
-				asin_A = Math2.fabs(Math2.atand(cosA / fori));
+				asin_A = Math2.fabs(Math2.atand(cosA / sindec_coslat));
 			}
 			if (dec < 0) {
 				asin_A = 180.0 - asin_A;
@@ -922,13 +922,13 @@ namespace User
 			alpha = Math2.acosd(-Math2.tand(dec) * Math2.tand(Lat));
 			A1 = (h0_circ + radi - para + hightpara) / (Math2.cosd(Lat) * Math2.cosd(dec) * Math2.sind(alpha));
 
-			double repeti = Math2.sind(dec) / Math2.cosd(Lat);
+			double sindec_coslat = Math2.sind(dec) / Math2.cosd(Lat);
 			cosA = -Math2.cosd(dec) * Math2.sind(alpha + A1);
 
-			if (repeti <= 0.0001) {
+			if (sindec_coslat <= 0.0001) {
 				azimuth = Math2.asind(-Math2.cosd(dec) * Math2.sind(alpha));
 			} else {
-				azimuth = Math2.fabs(Math2.atand(cosA / repeti));
+				azimuth = Math2.fabs(Math2.atand(cosA / sindec_coslat));
 			}
 
 			if (dec < 0) {
@@ -950,20 +950,20 @@ namespace User
 
 		//---------------------------------------------------------//----------
 		public static void vector(double RA, double Dec, out double[] Direction) {
-			double RA2,jj,KK,ll;
-			double[] hththt = new double[3];
+			double ra_deg,x,y,z;
+			double[] dir = new double[3];
 
-			RA2 = Math2.htodeg(RA);
+			ra_deg = Math2.htodeg(RA);
 			//---------------------------------------------------------------------
-			jj = Math2.cosd(Dec) * Math2.cosd(RA2);
-			KK = Math2.cosd(Dec) * Math2.sind(RA2);
-			ll = Math2.sind(Dec);
+			x = Math2.cosd(Dec) * Math2.cosd(ra_deg);
+			y = Math2.cosd(Dec) * Math2.sind(ra_deg);
+			z = Math2.sind(Dec);
 
-			hththt[0] = jj;
-			hththt[1] = KK;
-			hththt[2] = ll;
+			dir[0] = x;
+			dir[1] = y;
+			dir[2] = z;
 
-			Direction = hththt;
+			Direction = dir;
 
 		}
 
@@ -972,12 +972,12 @@ namespace User
 
 		public static void ecl_vector(double lamda, double beta, out double[] Direction) {
 
-			double[] fiiiff = new double[3];
+			double[] dir = new double[3];
 
-			fiiiff[0] = Math2.cosd(beta) * Math2.cosd(lamda);
-			fiiiff[1] = Math2.cosd(beta) * Math2.sind(lamda);
-			fiiiff[2] = Math2.sind(beta);
-			Direction = fiiiff;
+			dir[0] = Math2.cosd(beta) * Math2.cosd(lamda);
+			dir[1] = Math2.cosd(beta) * Math2.sind(lamda);
+			dir[2] = Math2.sind(beta);
+			Direction = dir;
 		}
 			
 
@@ -985,17 +985,17 @@ namespace User
 		{
 
 
-			double hour, seiho, syahuai,result;
+			double ra_deg, lst_deg, hour_angle,result;
 
-			hour = RA / 24.0 * 360.0;
-			seiho = lst / 24.0 * 360.0;
+			ra_deg = RA / 24.0 * 360.0;
+			lst_deg = lst / 24.0 * 360.0;
 
-			syahuai = hour - seiho;
+			hour_angle = ra_deg - lst_deg;
 
 			double cose, sine, result2;
-			result = Math2.asind(Math2.sind(Lat) * Math2.sind(dec) + Math2.cosd(Lat) * Math2.cosd(dec) * Math2.cosd(syahuai));
-			sine = Math2.cosd(dec) * Math2.sind(syahuai);
-			cose = -Math2.cosd(Lat) * Math2.sind(dec) + Math2.sind(Lat) * Math2.cosd(dec) * Math2.cosd(syahuai);
+			result = Math2.asind(Math2.sind(Lat) * Math2.sind(dec) + Math2.cosd(Lat) * Math2.cosd(dec) * Math2.cosd(hour_angle));
+			sine = Math2.cosd(dec) * Math2.sind(hour_angle);
+			cose = -Math2.cosd(Lat) * Math2.sind(dec) + Math2.sind(Lat) * Math2.cosd(dec) * Math2.cosd(hour_angle);
 			result2 = -Math2.atand(sine / cose);
 			if (cose < 0.0) {
 				result2 = result2 + 180.0;
@@ -1011,10 +1011,10 @@ namespace User
 		//--------------------------------------------------------------------
 		public static void VectorConvertEqutohori(double[] Vector, double lat, double lst, out double Azimuth, out double Hight) {
 
-			double asyinchant,  bsyinchant,  ccosthin, esinet, gcosthin, hsintyaro;
+			double sin_lat,  cos_lat,  cos_lst, sin_lst, azimuth, x, y;
 
-			double[,] thin = new double[3,3];
-			double[,] thsyahuai = new double[3, 3];
+			double[,] lat_matrix = new double[3,3];
+			double[,] lst_matrix = new double[3, 3];
 			double[,] matrix_product = new double[3, 3];
 			double[,] ansVector = new double[3, 3];
 			double[,] Vector2 = new double[3, 3];
@@ -1022,30 +1022,30 @@ namespace User
 
 			lst = Math2.htodeg(lst);
 
-			asyinchant = Math2.sind(lat);
-			bsyinchant = Math2.cosd(lat);
-			thin[0, 0] = asyinchant;
-			thin[0, 1] = 0;
-			thin[0, 2] = -(bsyinchant);
-			thin[1, 0] = 0;
-			thin[1, 1] = 1;
-			thin[1, 2] = 0;
-			thin[2, 0] = bsyinchant;
-			thin[2, 1] = 0;
-			thin[2, 2] = asyinchant;
-			ccosthin = Math2.cosd(lst);
-			esinet = Math2.sind(lst);
-			thsyahuai[0,0] = ccosthin;
-			thsyahuai[0,1] = esinet;
-			thsyahuai[0,2] = 0.0;
-			thsyahuai[1,0] = -esinet;
-			thsyahuai[1,1] = ccosthin;
-			thsyahuai[1,2] = 0.0;
-			thsyahuai[2,0] = 0.0;
-			thsyahuai[2,1] = 0.0;
-			thsyahuai[2,2] = 1.0;
+			sin_lat = Math2.sind(lat);
+			cos_lat = Math2.cosd(lat);
+			lat_matrix[0, 0] = sin_lat;
+			lat_matrix[0, 1] = 0;
+			lat_matrix[0, 2] = -(cos_lat);
+			lat_matrix[1, 0] = 0;
+			lat_matrix[1, 1] = 1;
+			lat_matrix[1, 2] = 0;
+			lat_matrix[2, 0] = cos_lat;
+			lat_matrix[2, 1] = 0;
+			lat_matrix[2, 2] = sin_lat;
+			cos_lst = Math2.cosd(lst);
+			sin_lst = Math2.sind(lst);
+			lst_matrix[0,0] = cos_lst;
+			lst_matrix[0,1] = sin_lst;
+			lst_matrix[0,2] = 0.0;
+			lst_matrix[1,0] = -sin_lst;
+			lst_matrix[1,1] = cos_lst;
+			lst_matrix[1,2] = 0.0;
+			lst_matrix[2,0] = 0.0;
+			lst_matrix[2,1] = 0.0;
+			lst_matrix[2,2] = 1.0;
 
-			Math2.MultiplyMatrices(l, thin, thsyahuai, out matrix_product);
+			Math2.MultiplyMatrices(l, lat_matrix, lst_matrix, out matrix_product);
 
             Vector2[0, 0] = Vector[0];
 			Vector2[0, 1] = 0.0;
@@ -1059,22 +1059,22 @@ namespace User
 			Math2.MultiplyMatrices(l, matrix_product, Vector2, out ansVector);
 
 
-			gcosthin = ansVector[0, 0];
-			hsintyaro = ansVector[1, 0];
-			esinet = -Math2.atand(hsintyaro / gcosthin);
+			x = ansVector[0, 0];
+			y = ansVector[1, 0];
+			azimuth = -Math2.atand(y / x);
 
-			if(gcosthin < 0){
-				esinet = esinet + 180.0;
+			if(x < 0){
+				azimuth = azimuth + 180.0;
 			}
 
-			Azimuth = esinet;
+			Azimuth = azimuth;
 			Hight = Math2.asind(ansVector[2, 0]);
 
 		}
 	//-----------------------------------------------------------
 
 		public static void conv_equtoecl(double ra, double dec, double inc, out double lamda, out double beta) {
-			double x, y, z, seiho;
+			double x, y, z, angle;
 			double[] ra_dec = new double[3];
 			double[] last = new double[3];
 			vector(ra, dec, out ra_dec);
@@ -1082,18 +1082,18 @@ namespace User
 			x = last[0];
 			y = last[1];
 			z = last[2];
-			seiho = Math2.atand(y / x);
+			angle = Math2.atand(y / x);
 			if (x < 0) {
-				seiho = seiho + 180;
+				angle = angle + 180;
 			}
 			beta = Math2.asind(z);
-			lamda = seiho;
+			lamda = angle;
 		}
 
 		//-----------------------------------------------------------
 
 		public static void conv_ecltoequ(double lamda, double beta, double inc, out double ra, out double dec) {
-			double x, y, z, seiho;
+			double x, y, z, angle;
 			double[] ra_dec = new double[3];
 			double[] last = new double[3];
 			ecl_vector(lamda, beta, out ra_dec);
@@ -1102,13 +1102,13 @@ namespace User
 			x = last[0];
 			y = last[1];
 			z = last[2];
-			seiho = Math2.atand(y / x);
+			angle = Math2.atand(y / x);
 			if (x < 0){
-				seiho = seiho + 180;
+				angle = angle + 180;
 			}
-			seiho = Math2.degtoh(seiho);
+			angle = Math2.degtoh(angle);
 			dec = Math2.asind(z);
-			ra = seiho;
+			ra = angle;
 		}
 
 		//-----------------------------------------------------------
@@ -1123,22 +1123,22 @@ namespace User
 
 		public static void earth_elements(double tyear, double tday, out double[] Elements) {
 
-			double[] FHIakuabaku = new double[5];
-			double FNAFgg, fff_preposition, ccouus, gggeee, earthtwotwo;
+			double[] elements = new double[5];
+			double peri, node, inc, ecc, tyear_sq;
 			//-------------------------------------------------------------------
-			earthtwotwo = tyear * tyear;
-			fff_preposition = 174.87633333 + 0.91366666*tyear;
-			fff_preposition = Math2.deg360(fff_preposition);
-			FNAFgg = 102.937348 + 0.0000470783*tday + 0.0004597*earthtwotwo - fff_preposition;
-			FNAFgg = Math2.deg360(FNAFgg);
-			ccouus = 0.0065;
-			gggeee = 0.01670862 - 0.0000420400*tyear - 0.000000124*earthtwotwo;
-			FHIakuabaku[0] = FNAFgg;
-			FHIakuabaku[1] = fff_preposition;
-			FHIakuabaku[2] = ccouus;
-			FHIakuabaku[3] = gggeee;
-			FHIakuabaku[4] = 1.00000102;
-			Elements = FHIakuabaku;
+			tyear_sq = tyear * tyear;
+			node = 174.87633333 + 0.91366666*tyear;
+			node = Math2.deg360(node);
+			peri = 102.937348 + 0.0000470783*tday + 0.0004597*tyear_sq - node;
+			peri = Math2.deg360(peri);
+			inc = 0.0065;
+			ecc = 0.01670862 - 0.0000420400*tyear - 0.000000124*tyear_sq;
+			elements[0] = peri;
+			elements[1] = node;
+			elements[2] = inc;
+			elements[3] = ecc;
+			elements[4] = 1.00000102;
+			Elements = elements;
 		}
 
 
@@ -1153,30 +1153,30 @@ namespace User
 
 		public static void mars_elements(double tyear, out double[] Elements) {
 
-			double[] eraabaku = new double[5];
-			double abcABC, azaza, cucu, ece, gg, duddud;
+			double[] elements = new double[5];
+			double peri, node, inc, ecc, axis, tyear_sq;
 			//-------------------------------------------------------------------
-			duddud = tyear * tyear;
+			tyear_sq = tyear * tyear;
 			//------------------
-			azaza = 49.558093 + 0.7720956*tyear + 0.0000161*duddud;
-			azaza = Math2.deg360(azaza);
+			node = 49.558093 + 0.7720956*tyear + 0.0000161*tyear_sq;
+			node = Math2.deg360(node);
 			//------------------
-			abcABC = 336.060234 + 1.8410446*tyear + 0.0001351*duddud - azaza;
-			abcABC = Math2.deg360(abcABC);
+			peri = 336.060234 + 1.8410446*tyear + 0.0001351*tyear_sq - node;
+			peri = Math2.deg360(peri);
 			//------------------
-			cucu = 1.849726 - 0.0006011*tyear + 0.0000128*duddud;
+			inc = 1.849726 - 0.0006011*tyear + 0.0000128*tyear_sq;
 			//------------------
-			ece = 0.09340062 + 0.0000904840*tyear - 0.000000081*duddud;
+			ecc = 0.09340062 + 0.0000904840*tyear - 0.000000081*tyear_sq;
 			//------------------
-			gg = 1.52367934;
+			axis = 1.52367934;
 
 			//------------------
-			eraabaku[0] = abcABC;
-			eraabaku[1] = azaza;
-			eraabaku[2] = cucu;
-			eraabaku[3] = ece;
-			eraabaku[4] = gg;
-			Elements = eraabaku;
+			elements[0] = peri;
+			elements[1] = node;
+			elements[2] = inc;
+			elements[3] = ecc;
+			elements[4] = axis;
+			Elements = elements;
 		}
 //--------------------------------------------------
 		public static void mercury_M0(double tyear, double tday, out double M0) {
@@ -1188,30 +1188,30 @@ namespace User
 //-------------------------------------------------------
 
 		public static void mercury_elements(double tyear, out double[] Elements) {
-			double[] hoooo = new double[5];
-			double abcABC, azaza, ece, ccouus, ludud, gg;
+			double[] elements = new double[5];
+			double peri, node, ecc, inc, tyear_sq, axis;
 			//-------------------------------------------------------------------
-			ludud = tyear * tyear;
+			tyear_sq = tyear * tyear;
 
 			//------------------
-			azaza = 48.330893 + 1.1861882*tyear + 0.0001759*ludud;
-			azaza = Math2.deg360(azaza);
+			node = 48.330893 + 1.1861882*tyear + 0.0001759*tyear_sq;
+			node = Math2.deg360(node);
 			//------------------
-			abcABC = 77.456119 + 1.5564775*tyear + 0.0002959*ludud - azaza;
-			abcABC = Math2.deg360(abcABC);
+			peri = 77.456119 + 1.5564775*tyear + 0.0002959*tyear_sq - node;
+			peri = Math2.deg360(peri);
 			//------------------
-			ccouus = 7.004986 + 0.0018215*tyear - 0.0000181*ludud;
+			inc = 7.004986 + 0.0018215*tyear - 0.0000181*tyear_sq;
 			//------------------
-			ece = 0.20563175 + 0.0000204060*tyear - 0.000000028*ludud;
+			ecc = 0.20563175 + 0.0000204060*tyear - 0.000000028*tyear_sq;
 			//------------------
-			gg = 0.38709831;
+			axis = 0.38709831;
 			//------------------
-			hoooo[0] = abcABC;
-			hoooo[1] = azaza;
-			hoooo[2] = ccouus;
-			hoooo[3] = ece;
-			hoooo[4] = gg;
-			Elements = hoooo;
+			elements[0] = peri;
+			elements[1] = node;
+			elements[2] = inc;
+			elements[3] = ecc;
+			elements[4] = axis;
+			Elements = elements;
 		}
 
 		//--------------------------------------------------
@@ -1224,23 +1224,23 @@ namespace User
 //-------------------------------------------------------
 
 		public static void venus_elements(double tyear, out double[] Elements) {
-			double[] vabuaku = new double[5];
-			double abcABC, azaza, ece, ccouus, ludud, gg;
+			double[] elements = new double[5];
+			double peri, node, ecc, inc, tyear_sq, axis;
 			//-----------------------------------------------------
-			ludud = tyear * tyear;
-			azaza = 76.67992 + 0.9011204*tyear + 0.0004066*ludud;
-			azaza = Math2.deg360(azaza);
-			abcABC = 131.563707 + 1.4022289*tyear - 0.0010729*ludud - azaza;
-			abcABC = Math2.deg360(abcABC);
-			ccouus = 3.394662 + 0.0010037*tyear - 0.0000009000*ludud;
-			ece = 0.00677188 - 0.0000477650*tyear + 0.00000009700*ludud;
-			gg = 0.72332982;
-			vabuaku[0] = abcABC;
-			vabuaku[1] = azaza;
-			vabuaku[2] = ccouus;
-			vabuaku[3] = ece;
-			vabuaku[4] = gg;
-			Elements = vabuaku;
+			tyear_sq = tyear * tyear;
+			node = 76.67992 + 0.9011204*tyear + 0.0004066*tyear_sq;
+			node = Math2.deg360(node);
+			peri = 131.563707 + 1.4022289*tyear - 0.0010729*tyear_sq - node;
+			peri = Math2.deg360(peri);
+			inc = 3.394662 + 0.0010037*tyear - 0.0000009000*tyear_sq;
+			ecc = 0.00677188 - 0.0000477650*tyear + 0.00000009700*tyear_sq;
+			axis = 0.72332982;
+			elements[0] = peri;
+			elements[1] = node;
+			elements[2] = inc;
+			elements[3] = ecc;
+			elements[4] = axis;
+			Elements = elements;
 		}
 		//----------------------
 		public static void jupiter_M0(double tyear, double tday, out double M0) {
@@ -1251,29 +1251,29 @@ namespace User
 		}
 		//--------------------
 		public static void jupiter_elements(double tyear, out double[] Elements) {
-			double[] juaabaku = new double[5];
-			double abcABC, azaza, ece, ccouus, ludud, gg;
+			double[] elements = new double[5];
+			double peri, node, ecc, inc, tyear_sq, axis;
 			//-----------------------------------------------------
-			ludud = tyear * tyear;
+			tyear_sq = tyear * tyear;
 			//------------------
-			azaza = 100.464441 + 1.0209542*tyear + 0.0004011*ludud;
-			azaza = Math2.deg360(azaza);
+			node = 100.464441 + 1.0209542*tyear + 0.0004011*tyear_sq;
+			node = Math2.deg360(node);
 			//------------------
-			abcABC = 14.331309 + 1.6126383*tyear + 0.0010314*ludud - azaza;
-			abcABC = Math2.deg360(abcABC);
+			peri = 14.331309 + 1.6126383*tyear + 0.0010314*tyear_sq - node;
+			peri = Math2.deg360(peri);
 			//------------------
-			ccouus = 1.303270 - 0.0054966*tyear + 0.0000046000*ludud;
+			inc = 1.303270 - 0.0054966*tyear + 0.0000046000*tyear_sq;
 			//------------------
-			ece = 0.04849485 + 0.0001632440*tyear - 0.0000004720*ludud;
+			ecc = 0.04849485 + 0.0001632440*tyear - 0.0000004720*tyear_sq;
 			//------------------
-			gg = 5.20260319 + 0.0000001913*tyear;
+			axis = 5.20260319 + 0.0000001913*tyear;
 			//------------------
-			juaabaku[0] = abcABC;
-			juaabaku[1] = azaza;
-			juaabaku[2] = ccouus;
-			juaabaku[3] = ece;
-			juaabaku[4] = gg;
-			Elements = juaabaku;
+			elements[0] = peri;
+			elements[1] = node;
+			elements[2] = inc;
+			elements[3] = ecc;
+			elements[4] = axis;
+			Elements = elements;
 		}
 //----------------------------------------------------------------
 
@@ -1287,29 +1287,29 @@ namespace User
 
 		public static void saturn_elements(double tyear, out double[] Elements) {
 
-			double[] saaaabua = new double[5];
-			double abcABC, azaza, ece, ccouus, ludud, gg;
+			double[] elements = new double[5];
+			double peri, node, ecc, inc, tyear_sq, axis;
 			//-------------------------------------------------------------------
-			ludud = tyear * tyear;
+			tyear_sq = tyear * tyear;
 			//------------------
-			azaza = 113.665524 + 0.8770949*tyear - 0.0001208*ludud;
-			azaza = Math2.deg360(azaza);
+			node = 113.665524 + 0.8770949*tyear - 0.0001208*tyear_sq;
+			node = Math2.deg360(node);
 			//------------------
-			abcABC = 93.056787 + 1.9637685*tyear + 0.0008375*ludud - azaza;
-			abcABC = Math2.deg360(abcABC);
+			peri = 93.056787 + 1.9637685*tyear + 0.0008375*tyear_sq - node;
+			peri = Math2.deg360(peri);
 			//------------------
-			ccouus = 2.488878 - 0.0037362*tyear - 0.0000152*ludud;
+			inc = 2.488878 - 0.0037362*tyear - 0.0000152*tyear_sq;
 			//------------------
-			ece = 0.05550862 - 0.0003468180*tyear - 0.0000006460*ludud;
+			ecc = 0.05550862 - 0.0003468180*tyear - 0.0000006460*tyear_sq;
 			//------------------
-			gg = 9.5549096 - 0.000002139*tyear;
+			axis = 9.5549096 - 0.000002139*tyear;
 			//------------------
-			saaaabua[0] = abcABC;
-			saaaabua[1] = azaza;
-			saaaabua[2] = ccouus;
-			saaaabua[3] = ece;
-			saaaabua[4] = gg;
-			Elements = saaaabua;
+			elements[0] = peri;
+			elements[1] = node;
+			elements[2] = inc;
+			elements[3] = ecc;
+			elements[4] = axis;
+			Elements = elements;
 
 		}
 //-----------------------------------------------------
@@ -1324,29 +1324,29 @@ namespace User
 
 		public static void uranus_elements(double tyear, out double[] Elements) {
 
-			double[] saaaababu = new double[5];
-			double abcABC, azaza, ece, ccouus, ludud, gg;
+			double[] elements = new double[5];
+			double peri, node, ecc, inc, tyear_sq, axis;
 			//-------------------------------------------------------------------
-			ludud = tyear * tyear;
+			tyear_sq = tyear * tyear;
 			//------------------
-			azaza = 74.005947 + 0.5211258*tyear + 0.0013399*ludud;
-			azaza = Math2.deg360(azaza);
+			node = 74.005947 + 0.5211258*tyear + 0.0013399*tyear_sq;
+			node = Math2.deg360(node);
 			//------------------
-			abcABC = 173.005159 + 1.4863784*tyear + 0.0002145*ludud - azaza;
-			abcABC = Math2.deg360(abcABC);
+			peri = 173.005159 + 1.4863784*tyear + 0.0002145*tyear_sq - node;
+			peri = Math2.deg360(peri);
 			//------------------
-			ccouus = 0.773196 + 0.0007744*tyear + 0.0000375*ludud;
+			inc = 0.773196 + 0.0007744*tyear + 0.0000375*tyear_sq;
 			//------------------
-			ece = 0.0462959 - 0.0000273370*tyear + 0.00000007900*ludud;
+			ecc = 0.0462959 - 0.0000273370*tyear + 0.00000007900*tyear_sq;
 			//------------------
-			gg = 19.2184461 - 0.000000037*tyear;
+			axis = 19.2184461 - 0.000000037*tyear;
 			//------------------
-			saaaababu[0] = abcABC;
-			saaaababu[1] = azaza;
-			saaaababu[2] = ccouus;
-			saaaababu[3] = ece;
-			saaaababu[4] = gg;
-			Elements = saaaababu;
+			elements[0] = peri;
+			elements[1] = node;
+			elements[2] = inc;
+			elements[3] = ecc;
+			elements[4] = axis;
+			Elements = elements;
 		}
 
 		public static void neptune_M0(double tyear, double tday, out double M0) {
@@ -1358,29 +1358,29 @@ namespace User
 //-------------------------------------------------------
 
 		public static void neptune_elements(double tyear, out double[] Elements) {
-			double[] saaaabcCbc = new double[5];
-			double ABCabc, AZAZA, ECEC, abcABC, acaace, aaa;
+			double[] elements = new double[5];
+			double peri, node, ecc, inc, axis, tyear_sq;
 			//-------------------------------------------------------------------
-			aaa = tyear * tyear;
+			tyear_sq = tyear * tyear;
 			//------------------
-			AZAZA = 131.784057 + 1.1022035*tyear + 0.000260*aaa;
-			AZAZA = Math2.deg360(AZAZA);
+			node = 131.784057 + 1.1022035*tyear + 0.000260*tyear_sq;
+			node = Math2.deg360(node);
 			//------------------
-			ABCabc = 48.123691 + 1.4262678*tyear + 0.0003792*aaa - AZAZA;
-			ABCabc = Math2.deg360(ABCabc);
+			peri = 48.123691 + 1.4262678*tyear + 0.0003792*tyear_sq - node;
+			peri = Math2.deg360(peri);
 			//------------------
-			abcABC = 1.769952 - 0.00930820*tyear - 0.0000071000*aaa;
+			inc = 1.769952 - 0.00930820*tyear - 0.0000071000*tyear_sq;
 			//------------------
-			ECEC = 0.00898809 + 0.0000064080*tyear - 0.00000000100*aaa;
+			ecc = 0.00898809 + 0.0000064080*tyear - 0.00000000100*tyear_sq;
 			//------------------
-			acaace = 30.1103869 - 0.00000016600*tyear;
+			axis = 30.1103869 - 0.00000016600*tyear;
 			//------------------
-			saaaabcCbc[0] = ABCabc;
-			saaaabcCbc[1] = AZAZA;
-			saaaabcCbc[2] = abcABC;
-			saaaabcCbc[3] = ECEC;
-			saaaabcCbc[4] = acaace;
-			Elements = saaaabcCbc;
+			elements[0] = peri;
+			elements[1] = node;
+			elements[2] = inc;
+			elements[3] = ecc;
+			elements[4] = axis;
+			Elements = elements;
 
 		}
 
@@ -1393,78 +1393,78 @@ namespace User
 		}
 
 		public static void pluto_elements(double tyear, out double[] Elements) {
-			double[] saaaabcCbccbbc = new double[5];
-			double ABCABC, AZAZAZ, ECEC, ACaca, adfdAD, Caca;
+			double[] elements = new double[5];
+			double peri, node, ecc, inc, axis, tyear_sq;
 			//-------------------------------------------------------------------
-			Caca = tyear * tyear;
+			tyear_sq = tyear * tyear;
 			//------------------
-			AZAZAZ = 110.318223 + 1.3506963*tyear + 0.0004014*Caca;
-			AZAZAZ = Math2.deg360(AZAZAZ);
+			node = 110.318223 + 1.3506963*tyear + 0.0004014*tyear_sq;
+			node = Math2.deg360(node);
 			//------------------
-			ABCABC = 224.14163 + 1.3900789*tyear + 0.0003019*Caca - AZAZAZ;
-			ABCABC = Math2.deg360(ABCABC);
+			peri = 224.14163 + 1.3900789*tyear + 0.0003019*tyear_sq - node;
+			peri = Math2.deg360(peri);
 			//------------------
-			ACaca = 17.145104 - 0.00549810*tyear - 0.0000384000*Caca;
+			inc = 17.145104 - 0.00549810*tyear - 0.0000384000*tyear_sq;
 			//------------------
-			ECEC = 0.24900535 + 0.0000388500*tyear - 0.000000562*Caca;
+			ecc = 0.24900535 + 0.0000388500*tyear - 0.000000562*tyear_sq;
 			//------------------
-			adfdAD = 39.5403429 + 0.00313105*tyear - 0.00003792*Caca;
+			axis = 39.5403429 + 0.00313105*tyear - 0.00003792*tyear_sq;
 			//------------------
-			saaaabcCbccbbc[0] = ABCABC;
-			saaaabcCbccbbc[1] = AZAZAZ;
-			saaaabcCbccbbc[2] = ACaca;
-			saaaabcCbccbbc[3] = ECEC;
-			saaaabcCbccbbc[4] = adfdAD;
-			Elements = saaaabcCbccbbc;
+			elements[0] = peri;
+			elements[1] = node;
+			elements[2] = inc;
+			elements[3] = ecc;
+			elements[4] = axis;
+			Elements = elements;
 
 		}
 //------------------------------
 		public static void sun_equ_coordinates(double jdy, out double RA, out double DEC, out double Distance, out double Radius, out double Pararax) {
 
 			double h, kkk;
-			double tasiShinai, hiwa, FHI, syayaN, csp6048, tdtk, gggY, fff;
-			double[] ggg = new double[5];
+			double tyear, node, m0, E, peri, delta, ra, dec;
+			double[] el = new double[5];
 
-			double FHI19, M019, csp3003, kakusann, R19;
+			double ecc, minor, tday, inc, axis;
 			double[] AA = new double[3];
 			double[] BB = new double[3];
-			double[] XXX = new double[3];
-			double[] CC = new double[3];
-			JulianDateToJ2000Centuries(jdy, out tasiShinai, out csp3003);
-			earth_elements(tasiShinai, csp3003, out ggg);
-			earth_M0(tasiShinai, csp3003, out FHI);
+			double[] helio = new double[3];
+			double[] geo = new double[3];
+			JulianDateToJ2000Centuries(jdy, out tyear, out tday);
+			earth_elements(tyear, tday, out el);
+			earth_M0(tyear, tday, out m0);
 
-			kepler(FHI, ggg[3], out syayaN);
+			kepler(m0, el[3], out E);
 			//----------------------------------------------
-			csp6048 = ggg[0]; 
-			hiwa = ggg[1]; 
-			kakusann = ggg[2]; 
-			FHI19 = ggg[3]; 
-			R19 = ggg[4]; 
+			peri = el[0]; 
+			node = el[1]; 
+			inc = el[2]; 
+			ecc = el[3]; 
+			axis = el[4]; 
 			//----------------------------------------------
-			el_axis(FHI19, R19, out M019);
-			ellip_sub_argument(R19, M019, csp6048, hiwa, kakusann, out AA, out BB);
+			el_axis(ecc, axis, out minor);
+			ellip_sub_argument(axis, minor, peri, node, inc, out AA, out BB);
 		
-			helio_equ_coordinates(AA, BB, syayaN, FHI19, out XXX);
-			CC[0] = -(XXX[0]);
-			CC[1] = -(XXX[1]);
-			CC[2] = -(XXX[2]);
+			helio_equ_coordinates(AA, BB, E, ecc, out helio);
+			geo[0] = -(helio[0]);
+			geo[1] = -(helio[1]);
+			geo[2] = -(helio[2]);
 		
-			geo_distance(CC, out tdtk);
-			equatorial(CC, tdtk, out gggY, out fff);
+			geo_distance(geo, out delta);
+			equatorial(geo, delta, out ra, out dec);
 
 
-			gggY = Math2.degtoh(gggY);
-			gggY = Math2.hour24(gggY);
-			fff = Math2.deg360(fff);
-			if (fff > 90.0) {
-				fff = fff - 360.0;
+			ra = Math2.degtoh(ra);
+			ra = Math2.hour24(ra);
+			dec = Math2.deg360(dec);
+			if (dec > 90.0) {
+				dec = dec - 360.0;
 			}
-			RA = gggY;
-			DEC = fff;
-			Distance = tdtk;
-			h = Math2.asind(695990000.0 / (tdtk * Unit_distance));
-			kkk = Math2.asind(6371012.0 / (tdtk * Unit_distance));
+			RA = ra;
+			DEC = dec;
+			Distance = delta;
+			h = Math2.asind(695990000.0 / (delta * Unit_distance));
+			kkk = Math2.asind(6371012.0 / (delta * Unit_distance));
 			Radius = h;
 			Pararax = kkk;
 		}
@@ -1881,30 +1881,30 @@ namespace User
 		}
 	//------------------------------------------------------------
 		public static void moon_equ_coordinates(double jdy, out double RA, out double DEC, out double distance, out double radius, out double pararax) {
-			double tductdtk, tu, jk, lll, tgg, IE, RA2, DEC2, r_vector, P;
+			double tyear, tday, lamda, beta, inc, para, RA2, DEC2, dist, radi;
 			//---------------------------------------------------
 			//B1900
 
-			JulianDateTo1900Centuries(jdy, out tductdtk, out tu);
-			moon_cele(tductdtk, out jk, out lll, out IE, out r_vector);
+			JulianDateTo1900Centuries(jdy, out tyear, out tday);
+			moon_cele(tyear, out lamda, out beta, out para, out dist);
 			//---------B2000----------------------------
-			JulianDateToJ2000Centuries(jdy, out tductdtk, out tu);
+			JulianDateToJ2000Centuries(jdy, out tyear, out tday);
 
-			ecliptic(jdy, out tgg);
-			conv_ecltoequ(jk, lll, tgg, out RA2, out DEC2);
+			ecliptic(jdy, out inc);
+			conv_ecltoequ(lamda, beta, inc, out RA2, out DEC2);
 			RA2 = Math2.hour24(RA2);
 			DEC2 = Math2.deg360(DEC2);
 			if (DEC2 > 90.0) {
 				DEC2 = DEC2 - 360.0;
 			}
 
-			P = Math2.asind(1738.59 / (r_vector));
+			radi = Math2.asind(1738.59 / (dist));
 
 			RA = RA2;
 			DEC = DEC2;
-			distance = r_vector;
-			radius = P;
-			pararax = IE;
+			distance = dist;
+			radius = radi;
+			pararax = para;
 		}
 
 
@@ -1912,18 +1912,18 @@ namespace User
 		//---------------------------------------------------------------------------------------------
 		public static void conv_DegEquToHori(double DegRA, double DegDec, double Lat, double lst, out double Azimuth, out double Hight)
 		{
-			double seiho, syahuai;
+			double lst_deg, hour_angle;
 			//---------------------------------------------------------------------
-			seiho = lst / 24.0 * 360.0;
+			lst_deg = lst / 24.0 * 360.0;
 
-			syahuai = DegRA - seiho;
+			hour_angle = DegRA - lst_deg;
 
 			double cose, sine, result2, result;
 
 
-			result = Math2.asind(Math2.sind(Lat) * Math2.sind(DegDec) + Math2.cosd(Lat) * Math2.cosd(DegDec) * Math2.cosd(syahuai));
-			sine = Math2.cosd(DegDec) * Math2.sind(syahuai);
-			cose = -Math2.cosd(Lat) * Math2.sind(DegDec) + Math2.sind(Lat) * Math2.cosd(DegDec) * Math2.cosd(syahuai);
+			result = Math2.asind(Math2.sind(Lat) * Math2.sind(DegDec) + Math2.cosd(Lat) * Math2.cosd(DegDec) * Math2.cosd(hour_angle));
+			sine = Math2.cosd(DegDec) * Math2.sind(hour_angle);
+			cose = -Math2.cosd(Lat) * Math2.sind(DegDec) + Math2.sind(Lat) * Math2.cosd(DegDec) * Math2.cosd(hour_angle);
 			result2 = -Math2.atand(sine / cose);
 			if (cose < 0.0) {
 				result2 = result2 + 180.0;
@@ -1937,32 +1937,32 @@ namespace User
 
 		public static void angular_distance(double RA1, double Dec1, double RA2, double Dec2, out double angular_distance, out double position_angle) {
 
-			double r_vector, P ;
+			double pa, P ;
 			RA1 = Math2.htodeg(RA1);
 			RA2 = Math2.htodeg(RA2);
 
 
-			double hihi = Math2.cosd(Dec2) * Math2.sind(RA2 - RA1);
-			double hahayosh = Math2.cosd(Dec1) * Math2.sind(Dec2) - Math2.sind(Dec1) * Math2.cosd(Dec2) * Math2.cosd(RA2 - RA1);
+			double sin_pa = Math2.cosd(Dec2) * Math2.sind(RA2 - RA1);
+			double cos_pa = Math2.cosd(Dec1) * Math2.sind(Dec2) - Math2.sind(Dec1) * Math2.cosd(Dec2) * Math2.cosd(RA2 - RA1);
 
-			double happi= Math2.sind(Dec1) * Math2.sind(Dec2) + Math2.cosd(Dec1) * Math2.cosd(Dec2) * Math2.cosd(RA2 - RA1);
-			r_vector = Math2.atand(hihi / hahayosh);
-			P = Math2.acosd(happi);
-			if (hahayosh >= 0 && hihi >= 0) {
-				r_vector = r_vector;
+			double cos_dist= Math2.sind(Dec1) * Math2.sind(Dec2) + Math2.cosd(Dec1) * Math2.cosd(Dec2) * Math2.cosd(RA2 - RA1);
+			pa = Math2.atand(sin_pa / cos_pa);
+			P = Math2.acosd(cos_dist);
+			if (cos_pa >= 0 && sin_pa >= 0) {
+				pa = pa;
 			}
-			if (hahayosh < 0 && hihi >= 0) {
-				r_vector = 180.0 + r_vector;
+			if (cos_pa < 0 && sin_pa >= 0) {
+				pa = 180.0 + pa;
 			}
-			if (hahayosh >= 0 && hihi < 0) {
-				r_vector = 360.0 + r_vector;
+			if (cos_pa >= 0 && sin_pa < 0) {
+				pa = 360.0 + pa;
 			}
-			if (hahayosh < 0 && hihi < 0) {
-				r_vector = 180.0 + r_vector;
+			if (cos_pa < 0 && sin_pa < 0) {
+				pa = 180.0 + pa;
 			}
-			double R = hihi / Math2.sind(r_vector);
-			double Q = happi;
-			P = Math2.atand(Math.Sqrt(hihi * hihi + hahayosh * hahayosh) / happi);
+			double R = sin_pa / Math2.sind(pa);
+			double Q = cos_dist;
+			P = Math2.atand(Math.Sqrt(sin_pa * sin_pa + cos_pa * cos_pa) / cos_dist);
 
 			if (Q >= 0 && R >= 0) {
 				P = P;
@@ -1977,7 +1977,7 @@ namespace User
 				P = P - 360.0;
 			}
 			angular_distance = P;
-			position_angle = r_vector;
+			position_angle = pa;
 		}
 
 	}
