@@ -51,9 +51,7 @@ namespace User
 
 		public static void GreenwichSiderealTime(double jdy, out double gst){
 			double t;
-			double jd;
-			jd = jdy;
-			t = jd - 2440000.5;
+			t = jdy - 2440000.5;
 			double result, ip, result2;
 			result2 = Math2.modf(t, out ip);
 			result = t + 0.27378 * (ip*0.01) + 0.27378*result2*0.01;
@@ -66,9 +64,8 @@ namespace User
 	//-----------------------------------------------------------
 
 		public static void HoursToHms(double h, out double hh, out double mn, out double ss) {
-			double henkou = h;
 			double minutes;
-			minutes = Math2.modf(henkou , out hh);
+			minutes = Math2.modf(h , out hh);
 			minutes = minutes * 60.0;
 			double minuteFraction;
 			minuteFraction = Math2.modf(minutes, out mn);
@@ -91,13 +88,11 @@ namespace User
 
 		public static void dmstodeg(double dd, double dm, double ds, out double deg)
 		{
-			double deg1;
 			if (dd < 0) {
 				dm = -dm;
 				ds = -ds;
 			}
-			deg1 = ds / 3600.0 + dm / 60.0 + dd;
-			deg = deg1;
+			deg = ds / 3600.0 + dm / 60.0 + dd;
 		}
 
 		//-----------------------------------------------------------
@@ -134,24 +129,21 @@ namespace User
 		//-----------------------------------------------------------
 		public static void HmsToHours(double hh, double mn, double ss, out double hour) {
 
-			double hmstoh1;
-			hmstoh1 = ss / 3600.0 + mn / 60.0 + hh;
-			hour = hmstoh1;
+			hour = ss / 3600.0 + mn / 60.0 + hh;
 
 		}
 
 		//-----------------------------------------------------------
 		public static void JulianDateToYmd(double jd, out double yy, out double mm, out double dd) {
-			double a = jd;
 			double year = 0.0;
 			double month = 0.0;
 			double day = 0.0;
 		
-			if (a >= 2299160.5) {//gregorian calendar
-				jdtog(a, out year, out month, out day);
+			if (jd >= 2299160.5) {//gregorian calendar
+				jdtog(jd, out year, out month, out day);
 			}
-			if (a < 2299160.5) {//Julian calendar
-				JulianDateToJulianCalendar(a, out year, out month, out day);
+			if (jd < 2299160.5) {//Julian calendar
+				JulianDateToJulianCalendar(jd, out year, out month, out day);
 			}
 			yy = year;
 			mm = month;
@@ -205,12 +197,10 @@ namespace User
 
 		public static void JulianToGregorian(double jy, double jm, double jd, out double gy, out double gm, out double gd) {
 			double jyy = jy;
-			double jmm = jm;
-			double jdd = jd;
 			double julianDate;
-			JulianCalendarToJulianDate(jyy, jmm, jdd, out julianDate);
-			double gy2,gm2,gd2;
-			jdtog(julianDate, out gy2, out gm2, out gd2);
+			JulianCalendarToJulianDate(jyy, jm, jd, out julianDate);
+			double gm2,gd2;
+			jdtog(julianDate, out gy, out gm2, out gd2);
 			if (jyy < 0)
 				jyy = jyy * -1;
 			double modulo = Math2.fmod(jyy, 400);
@@ -218,7 +208,6 @@ namespace User
 				gm2 = 3;
 				gd2 = gd2 - 28;
 			}
-			gy = gy2;
 			gm = gm2;
 			gd = gd2;
 		}
@@ -256,16 +245,9 @@ namespace User
 		//-----------------------------------------------------------
 
 		public static void GregorianToJulian(double gy, double gm, double gd, out double jy, out double jm, out double jd) {
-			double gyy = gy;
-			double gmm = gm;
-			double gdd = gd;
-			double gjdgjd;
-			GregorianToJulianDate(gyy, gmm, gdd, out gjdgjd);
-			double jyjyjy,jmjmjmjm,jdjdjdjd;
-			JulianDateToJulianCalendar(gjdgjd, out jyjyjy, out jmjmjmjm, out jdjdjdjd);
-			jy = jyjyjy;
-			jm = jmjmjmjm;
-			jd = jdjdjdjd;
+			double gjdy;
+			GregorianToJulianDate(gy, gm, gd, out gjdy);
+			JulianDateToJulianCalendar(gjdy, out jy, out jm, out jd);
 		}
 
 		//-----------------------------------------------------------
@@ -326,7 +308,6 @@ namespace User
 		//-----------------------------------------------------------
 
 		public static void devide_jd(double jdy, out double jdp, out double hour) {
-			double jdabeki, hourabeki;
 			double result, result2;
 			result2 = Math2.modf(jdy, out result);
 			result = result - 0.5;
@@ -338,10 +319,8 @@ namespace User
 			if (result2 < 12.0) {
 				result = result + 1.0;
 			}
-			jdabeki = result;
-			hourabeki = result2;
-			jdp = jdabeki;
-			hour = hourabeki;
+			jdp = result;
+			hour = result2;
 
 		}
 		//-----------------------------------------------------------
@@ -441,15 +420,13 @@ namespace User
 		//-----------------------------------------------------------
 
 		public static void el_axis(double e, double a, out double b) {
-			double ellipticb;
-			ellipticb = Math.Sqrt(a * a * (1.0 - e * e));
-			b = ellipticb;
+			b = Math.Sqrt(a * a * (1.0 - e * e));
 		}
 
 		//-----------------------------------------------------------
 
 		public static void kepler(double ma, double ec, out double ea) {
-			double ma1, aa, bb, dd, ma2, eaea, diff;
+			double ma1, aa, bb, dd, ma2, diff;
 			double krad = ec * 180.0 / Math.PI;
 
 			aa = ma + krad * Math2.sind(ma);
@@ -466,8 +443,7 @@ namespace User
 				aa = bb;
 			} while (diff > 0.00001);
 
-			eaea = bb;
-			ea = eaea;
+			ea = bb;
 
 		}
 
@@ -549,17 +525,14 @@ namespace User
 		//--------------------------------------------------------------
 		public static void helio_distance(double a, double e, double E, out double r) {
 
-			double hhr;//Heliocentric distance
-
-			hhr = a * (1.0 - e * Math2.cosd(E));
-			r = hhr;
+			r = a * (1.0 - e * Math2.cosd(E));//Heliocentric distance
 		}
 
 		//=---------------------------------------------------------
 
 		public static void geo_distance(double[] Geo, out double delta) {
 
-			double xx;//Geocentric distance
+			double xx;
 			double yy;
 			xx = Geo[0];
 			xx = xx * xx;
@@ -567,19 +540,16 @@ namespace User
 			yy = yy * yy;
 			double zz = Geo[2];
 			zz = zz * zz;
-			yy = Math.Sqrt(xx + yy + zz);
-
-			delta = yy;
+			delta = Math.Sqrt(xx + yy + zz);//Geocentric distance
 		
 		}
 		//--------------------------------------------------------------
 
 		public static void ecliptic(double jd, out double inclination) {
 
-			double tyear, tday,seiho;
+			double tyear, tday;
 			JulianDateToJ2000Centuries(jd, out tyear, out tday);
-			seiho = 0.0000005036 * tyear * tyear * tyear - 0.000000164 * tyear * tyear - 0.01300417 * tyear + 23.439291;
-			inclination = seiho;
+			inclination = 0.0000005036 * tyear * tyear * tyear - 0.000000164 * tyear * tyear - 0.01300417 * tyear + 23.439291;
         }
 
 		//-----------------------------------------------------------
@@ -1421,7 +1391,6 @@ namespace User
 //------------------------------
 		public static void sun_equ_coordinates(double jdy, out double RA, out double DEC, out double Distance, out double Radius, out double Pararax) {
 
-			double h, kkk;
 			double tyear, node, m0, E, peri, delta, ra, dec;
 			double[] el = new double[5];
 
@@ -1463,10 +1432,8 @@ namespace User
 			RA = ra;
 			DEC = dec;
 			Distance = delta;
-			h = Math2.asind(695990000.0 / (delta * Unit_distance));
-			kkk = Math2.asind(6371012.0 / (delta * Unit_distance));
-			Radius = h;
-			Pararax = kkk;
+			Radius = Math2.asind(695990000.0 / (delta * Unit_distance));
+			Pararax = Math2.asind(6371012.0 / (delta * Unit_distance));
 		}
 
 
