@@ -1433,7 +1433,7 @@ namespace User
 			DEC = dec;
 			Distance = delta;
 			Radius = Math2.asind(695990000.0 / (delta * Unit_distance));
-			Pararax = Math2.asind(6371012.0 / (delta * Unit_distance));
+			Pararax = Math2.asind(Geo_radius / (delta * Unit_distance));
 		}
 
 
