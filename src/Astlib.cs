@@ -346,21 +346,21 @@ namespace User
 
 		public static int meridian(double jd, double LST, double logitude, double timegap, out double transit1, out double transit2) {
 
-			double result, GST, jdjd;
+			double result, GST, jd1;
 			int a = 0;
 			int check = 1;
 			double fact = 0;
 
-			jdjd = jd;
+			jd1 = jd;
 
 			transit2 = 0.0;
 			logitude = Math2.degtoh(logitude);
 			while (check == 1) {
-				SiderealTime2000(jdjd, out GST);
+				SiderealTime2000(jd1, out GST);
 				result = (LST - logitude - GST) / 1.002737915;
 				fact = result + timegap;
 				if (fact >= 24.0) {
-					jdjd = jdjd - 1.0;
+					jd1 = jd1 - 1.0;
 				}
 
 				if (a == 1 || fact >= timegap) {
